@@ -104,13 +104,8 @@ public class PhoneInteraction : MonoBehaviour
 
             if (phoneActive)
             {
-                if (Input.GetKeyDown(phoneNavLeft) || Input.GetAxis("DpadX") < 0)
+                if ((Input.GetKeyDown(phoneNavLeft) || Input.GetAxis("DpadX") < 0) && !pressing)
                 {
-                    if (pressing) {
-                        // This exits Update for the frame, so select, flashlight drain and the
-                        // battery display are also skipped.
-                        return;
-                    }
                     navPhoneLeft();
                     pressing = true;
                 }
@@ -118,11 +113,8 @@ public class PhoneInteraction : MonoBehaviour
 
             if (phoneActive)
             {
-                if (Input.GetKeyDown(phoneNavRight) || Input.GetAxis("DpadX") > 0)
+                if ((Input.GetKeyDown(phoneNavRight) || Input.GetAxis("DpadX") > 0) && !pressing)
                 {
-                    if (pressing) {
-                        return;
-                    }
                     navPhoneRight();
                     pressing = true;
                 }

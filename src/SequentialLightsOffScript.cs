@@ -23,7 +23,7 @@ public class SequentialLightsOffScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (started)
+        if (started && index < lights.Count)
         {
             if (timer > 0)
             {
@@ -41,7 +41,8 @@ public class SequentialLightsOffScript : MonoBehaviour
                 index++;
                 timer = lightsOffDelay;
 
-                // Stopping here keeps lights[index] from reading past the end.
+                // Stopping here, and the index check above once a later entry sets started again,
+                // keep lights[index] from reading past the end.
                 if (index >= lights.Count)
                 {
                     started = false;

@@ -33,8 +33,6 @@ public class TextMessageController : MonoBehaviour {
 	void Update () {
         if (GameManager.Instance.GameStarted)
         {
-            // RemoveAt(i) without stepping i back skips the next entry for one frame. That entry's
-            // countdown is delayed by one frame.
             for (int i = 0; i < (textTiming.Count); i++)
             {
                 textTiming[i] -= Time.deltaTime;
@@ -43,6 +41,7 @@ public class TextMessageController : MonoBehaviour {
                     ReceiveText(textMessages[i]);
                     textMessages.RemoveAt(i);
                     textTiming.RemoveAt(i);
+                    i--;
                 }
 
             }

@@ -103,7 +103,7 @@ public class TitleScreenManager : MonoBehaviour
                     CurrentSTATE = State.Options;
                     optionsCam.Priority = 20;
                     // Only the main camera is lowered when entering a sub-view. Back lowers
-                    // controlCam only, so leaving Options assumes optionsCam drops some other way.
+                    // the sub-view's camera again.
                     mainCam.Priority = 10;
                 }
                 else if (index == 2)
@@ -139,6 +139,7 @@ public class TitleScreenManager : MonoBehaviour
                 CurrentSTATE = State.Main;
                 mainCam.Priority = 20;
                 controlCam.Priority = 10;
+                optionsCam.Priority = 10;
             }
         }
         if(Input.GetAxis("Horizontal") != 0)
