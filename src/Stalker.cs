@@ -87,11 +87,13 @@ public class Stalker : MonoBehaviour
         if (dis < 10)
         {
             animController.SetBool("Walking", true);
+            animController.SetBool("Running", false);
             animController.speed = 1;
         }
         else
         {
             animController.SetBool("Running", true);
+            animController.SetBool("Walking", false);
             // Run speed grows with distance: 30 units away gives an animator speed of 1.5.
             animController.speed = dis / 20;
             Debug.Log(animController.speed);
