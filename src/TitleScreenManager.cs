@@ -46,8 +46,7 @@ public class TitleScreenManager : MonoBehaviour
 
         // GetFloat returns 0 when no value is saved, so the first run starts at the darkest
         // ambient colour.
-        Color temp = Color.Lerp(darkest, lightest, PlayerPrefs.GetFloat("Light"));
-        RenderSettings.ambientLight = temp;
+        RenderSettings.ambientLight = Color.Lerp(darkest, lightest, PlayerPrefs.GetFloat("Light"));
         lightSlide.value = PlayerPrefs.GetFloat("Light");
 
         Debug.Log(PlayerPrefs.GetInt("Invert"));
@@ -241,8 +240,7 @@ public class TitleScreenManager : MonoBehaviour
     /// </summary>
     public void AdjustLight(float fl)
     {
-        Color temp = Color.Lerp(darkest, lightest, fl);
-        RenderSettings.ambientLight = temp;
+        RenderSettings.ambientLight = Color.Lerp(darkest, lightest, fl);
         PlayerPrefs.SetFloat("Light", fl);
     }
 }
