@@ -202,7 +202,7 @@ public class PhoneInteraction : MonoBehaviour
         {
             if (flashlightOn)
             {
-                flashLight.gameObject.SetActive(false);
+                flashLight.SetActive(false);
                 flashlightOn = false;
                 phoneSprite.SetActive(false);
                 app1.SetActive(false);
@@ -216,7 +216,7 @@ public class PhoneInteraction : MonoBehaviour
             else
             {
                 flashlightOn = true;
-                flashLight.gameObject.SetActive(true);
+                flashLight.SetActive(true);
                 phoneSprite.SetActive(false);
                 app1.SetActive(false);
                 app2.SetActive(false);

@@ -33,7 +33,7 @@ public class TextMessageController : MonoBehaviour {
 	void Update () {
         if (GameManager.Instance.GameStarted)
         {
-            for (int i = 0; i < (textTiming.Count); i++)
+            for (int i = 0; i < textTiming.Count; i++)
             {
                 textTiming[i] -= Time.deltaTime;
                 if (textTiming[i] < 0) //less than 0

@@ -114,7 +114,7 @@ public class WorldPhoneScript : MonoBehaviour
             }
         }
 
-        if ((Input.GetButtonDown("Messages")))
+        if (Input.GetButtonDown("Messages"))
         {
             if (phoneActive)
             {
@@ -147,7 +147,7 @@ public class WorldPhoneScript : MonoBehaviour
         }
         // Ceil shows 0.2 as 1%, so the display reads 0% only at or below zero.
         batteryText.text = Mathf.Ceil(batteryLife).ToString() + "%";
-        if ((batteryLife > lowBattery))
+        if (batteryLife > lowBattery)
         {
             battery.color = Color.white;
         }
