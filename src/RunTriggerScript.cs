@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityStandardAssets.Characters.FirstPerson;
 
 public class RunTriggerScript : MonoBehaviour
 {
@@ -9,10 +10,10 @@ public class RunTriggerScript : MonoBehaviour
         if (collision.CompareTag("Player"))
         {
             // The player must carry ModifiedFirstPersonController.
-            UnityStandardAssets.Characters.FirstPerson.ModifiedFirstPersonController PlayerSpeed = collision.gameObject.GetComponent<UnityStandardAssets.Characters.FirstPerson.ModifiedFirstPersonController>();
+            ModifiedFirstPersonController playerController = collision.gameObject.GetComponent<ModifiedFirstPersonController>();
 
             // Walk speed stays at runSpeed afterwards, and each entry adds 30 stress.
-            PlayerSpeed.m_WalkSpeed = runSpeed;
+            playerController.m_WalkSpeed = runSpeed;
 
             GameManager.Instance.playerStressLevel += 30;
         }
