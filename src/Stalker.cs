@@ -76,11 +76,11 @@ public class Stalker : MonoBehaviour
         animController.SetBool("Idle", false);
 
         // same vector, but length=1
-        Vector3 vectorToPlayer = (transform.position - player.transform.position).normalized;
+        Vector3 vectorFromPlayer = (transform.position - player.transform.position).normalized;
         // If this object sits exactly on the player the normalized vector is zero and the point
         // becomes the player's own position.
         lastPlayerPos = player.transform.position + 
-            vectorToPlayer * (distanceMaintained + addition);
+            vectorFromPlayer * (distanceMaintained + addition);
         // The height is fixed at 0.5 whatever the ground height of either object.
         lastPlayerPos.y = .5f;
         float dis = Vector3.Distance(lastPlayerPos, transform.position);
